@@ -1,0 +1,15 @@
+/*
+ * Raises OnDisableObject with the inverse of the flag passed to DisbaleObjects.
+ */
+using UnityEngine;
+
+public class MiniManager : sMonoSingleton<MiniManager>
+{
+	public void DisbaleObjects(bool active)
+	{
+		OnDisableObject(!active);
+	}
+
+	public event OnDisableEvent OnDisableObject;
+	public delegate void OnDisableEvent(bool active);
+}
