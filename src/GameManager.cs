@@ -47,5 +47,6 @@ public enum PowerUp
 public enum CartaState
 {
     PopUp,
-    Playing
+    Playing,
+    Descubierta
 }
