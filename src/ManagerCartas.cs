@@ -101,13 +101,13 @@ public class ManagerCartas : MonoBehaviour
         {
             if (MaxPares < 2)
             {
-                Carta = UnityEngine.Random.Range(0, 53); //RAndom Dentro de las cartas del Mazo
+                Carta = UnityEngine.Random.Range(0, 54); //RAndom Dentro de las cartas del Mazo
 
                 // A card already placed once forces a redraw, which is kept unless that card is
                 // already placed twice.
                 if ((MaxCartas[Carta]) == 1)
                 {
-                    Carta = UnityEngine.Random.Range(0, 53); //RAndom Dentro de las cartas del Mazo
+                    Carta = UnityEngine.Random.Range(0, 54); //RAndom Dentro de las cartas del Mazo
                     MaxPares++;
 
                     if ((MaxCartas[Carta]) == 2) //Si ya hay dos cartas de esas
