@@ -63,7 +63,7 @@ namespace UnityEngine {
 				Frame();
 		}
 		static bool Pending() {
-			return pending != null || routines.Count > 0 || objects.Any(go => go.activeInHierarchy && go.Behaviours().Any(b => b.awake && !b.started));
+			return pending != null || routines.Count > 0 || Active().Any(b => b.awake && !b.started);
 		}
 
 		public static bool Tap(string name) {

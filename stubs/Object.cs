@@ -30,12 +30,7 @@ namespace UnityEngine {
 		}
 
 		public static Object FindObjectOfType(Type type) {
-			foreach (GameObject go in Host.objects)
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (type.IsInstanceOfType(c))
-							return c;
-			return null;
+			return Host.objects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent(type)).FirstOrDefault(c => c != null);
 		}
 	}
 
@@ -64,7 +59,7 @@ namespace UnityEngine {
 		public T GetComponent<T>() where T : Component {
 			return GetComponent(typeof(T)) as T;
 		}
-		Component GetComponent(Type type) {
+		internal Component GetComponent(Type type) {
 			return components.FirstOrDefault(c => type.IsInstanceOfType(c));
 		}
 
