@@ -16,6 +16,8 @@ public class AdMobileActivate : MonoBehaviour {
 		//AddMobからの広告呼び出し用のスクリプトをシングトンにしてGameObject間でデータを共有できるようにする。
 		if (_adActivate == null)
 			_adActivate = GameObject.FindGameObjectWithTag ("Admob").GetComponent<AdMobileActivate>();
+		else if (_adActivate != this)
+			Destroy(gameObject);
 	}
 	
 	void Start () {

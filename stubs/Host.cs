@@ -157,11 +157,8 @@ namespace UnityEngine {
 		}
 		static void Unload(bool all) {
 			foreach (GameObject go in objects.ToList())
-				if (all || !go.root.kept) {
-					go.destroyed = true;
-					go.components.ForEach(c => c.destroyed = true);
-					objects.Remove(go);
-				}
+				if (all || !go.root.kept)
+					Object.Destroy(go);
 		}
 
 		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body) {

@@ -13,7 +13,7 @@ namespace UnityEngine {
 		public string name;
 		internal bool destroyed;
 
-		// As in the engine, an object destroyed by a level load compares equal to null.
+		// As in the engine, a destroyed object compares equal to null.
 		public static bool operator ==(Object a, Object b) {
 			bool aNull = (object)a == null || a.destroyed;
 			bool bNull = (object)b == null || b.destroyed;
@@ -27,6 +27,16 @@ namespace UnityEngine {
 		public static void DontDestroyOnLoad(Object target) {
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
 			go.root.kept = true;
+		}
+
+		// Here at once, in the engine at the end of the frame: the object and its children are gone.
+		public static void Destroy(Object obj) {
+			GameObject go = (GameObject)obj;
+			foreach (Transform child in go.transform.children)
+				Destroy(child.gameObject);
+			go.destroyed = true;
+			go.components.ForEach(c => c.destroyed = true);
+			Host.objects.Remove(go);
 		}
 
 		public static Object FindObjectOfType(Type type) {

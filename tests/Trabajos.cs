@@ -229,7 +229,7 @@ public class Trabajos : Partida {
 		Assert.Equal("SonidoOn", Find<SpriteRenderer>("Sonido").sprite.name);
 	}
 
-	// 14: requested at start and kept across levels; the fifth ShowBanner shows the interstitial; a
+	// 14: requested at start, kept across levels, and no second one from another trip through Loading; the fifth ShowBanner shows the interstitial; a
 	// paid version shows nothing (set here by the test alone).
 	[Fact]
 	public void Anuncios() {
@@ -243,6 +243,10 @@ public class Trabajos : Partida {
 		Assert.Equal(0, Admob.InterstitialsShown);
 		ads.ShowBanner();
 		Assert.Equal(1, Admob.InterstitialsShown);
+		Tap("IrAMazo");
+		Tap("Volver");
+		Assert.Same(ads, Find<AdMobileActivate>("Admob"));
+		Assert.Single(log.ToString().Split('\n'), l => l.Contains("banner created"));
 		ads.HideBanner();
 		Assert.False(Admob.BannerShown);
 		ads.isPayedVersion = true;
