@@ -210,12 +210,12 @@ public class Button : MonoBehaviour {
 		if (!CanClickButton) {
 			return;
 		}
-		CanClickButton = false;
 		
 		if (enabled )
 		{
 			if (trigger == Trigger.OnClick)
 			{
+				CanClickButton = false;
 				StartCoroutine(MakeEffect());
 			}
 		}

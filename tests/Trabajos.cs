@@ -256,10 +256,14 @@ public class Trabajos : Partida {
 		Assert.Equal(1, Admob.InterstitialsShown);
 	}
 
-	// 15: the tap sound plays through the camera's AudioListener; the button pulses before its option runs.
+	// 15: the tap sound plays through the camera's AudioListener; the button pulses before its option
+	// runs; a tap while the button is switched off leaves it usable.
 	[Fact]
 	public void RespuestaDeBotones() {
 		Lanzar("Tabla01");
+		Find<Button>("Borrar").enabled = false;
+		Tap("Borrar");
+		Find<Button>("Borrar").enabled = true;
 		Host.Tap("Borrar");
 		Host.Run(1);
 		Assert.True(Find("Borrar").transform.localScale.x > 1);
