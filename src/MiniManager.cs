@@ -7,7 +7,8 @@ public class MiniManager : sMonoSingleton<MiniManager>
 {
 	public void DisbaleObjects(bool active)
 	{
-		OnDisableObject(!active);
+		if (OnDisableObject != null)
+			OnDisableObject(!active);
 	}
 
 	public event OnDisableEvent OnDisableObject;

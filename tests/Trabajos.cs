@@ -38,6 +38,7 @@ public class Trabajos : Partida {
 		Assert.True(Find("CantidadTablas").activeSelf);
 		Assert.False(Find<Button>("Sonido").CanClickButton || Find<Button>("IrAMazo").CanClickButton);
 		Assert.True(Admob.BannerShown);
+		MiniManager.instance.DisbaleObjects(true); // no button of Main listens
 		Tap("Tabla02");
 		Assert.Equal("Tabla02", Host.Level);
 		Assert.Equal("Tabla02", PlayerPrefs.GetString("NextStage"));
