@@ -103,9 +103,9 @@ public class ManagerCartas : MonoBehaviour
             {
                 Carta = UnityEngine.Random.Range(0, 54); //RAndom Dentro de las cartas del Mazo
 
-                // A card already placed once forces a redraw, which is kept unless that card is
+                // A card already placed forces a redraw, which is kept unless that card is
                 // already placed twice.
-                if ((MaxCartas[Carta]) == 1)
+                if ((MaxCartas[Carta]) >= 1)
                 {
                     Carta = UnityEngine.Random.Range(0, 54); //RAndom Dentro de las cartas del Mazo
                     MaxPares++;
