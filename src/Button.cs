@@ -778,7 +778,7 @@ public class Button : MonoBehaviour {
 		}
 		set
 		{
-			if (mGlobalVolume != value)
+			if (!mLoaded || mGlobalVolume != value)
 			{
 				mLoaded = true;
 				mGlobalVolume = value;
