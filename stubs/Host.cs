@@ -156,8 +156,8 @@ namespace UnityEngine {
 			operation = null;
 		}
 		static void Unload(bool all) {
-			foreach (GameObject go in objects.ToList())
-				if (all || !go.root.kept)
+			foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
+				if (all || !go.kept)
 					Object.Destroy(go);
 		}
 
