@@ -317,7 +317,7 @@ public class Button : MonoBehaviour {
 				yield return true;
 			}
 		} else if (audioClip != null) {
-			AudioSource audio = PlaySound (audioClip, volume, pitch);
+			PlaySound (audioClip, volume, pitch);
 			yield return new WaitForSeconds(0.3f);
 		}
 
