@@ -7,12 +7,12 @@ public class CardSpawner : MonoBehaviour {
 	public GameObject MessageB;
 	public int CardsCounter;
 
-	private SpriteRenderer TGameObject;
+	private SpriteRenderer CardRenderer;
 	public int actualPosition;
 
 	// Use this for initialization
 	void Start () {
-		TGameObject = GetComponent<SpriteRenderer>();
+		CardRenderer = GetComponent<SpriteRenderer>();
 		CardsCounter = -1;
 		MessageB.SetActive(false);
 	}
@@ -29,7 +29,7 @@ public class CardSpawner : MonoBehaviour {
 				Cartas[CardsCounter] = Random.Range(0,54);  
 			}while(( VerificarCartas(Cartas[CardsCounter]) ));
 			
-			TGameObject.sprite = Cards[Cartas[CardsCounter]];
+			CardRenderer.sprite = Cards[Cartas[CardsCounter]];
 			actualPosition = CardsCounter;
 		}
 	}
@@ -49,13 +49,13 @@ public class CardSpawner : MonoBehaviour {
 	public void ReiniciarCartas(){
 		CardsCounter = -1;
 		actualPosition =   -1;
-		TGameObject.sprite = null;
+		CardRenderer.sprite = null;
 		MessageB.SetActive(false);
 	}
 	public bool SiguienteCarta() {
 		if (actualPosition<CardsCounter){
 			actualPosition ++;
-			TGameObject.sprite = Cards[Cartas[actualPosition]];
+			CardRenderer.sprite = Cards[Cartas[actualPosition]];
 		}else{
 			if (CardsCounter >= 53){
 				//Mensaje de cupon para la fiesta.
@@ -72,7 +72,7 @@ public class CardSpawner : MonoBehaviour {
 		MessageB.SetActive(false);
 		if (actualPosition>0){
 			actualPosition--;
-			TGameObject.sprite = Cards[Cartas[actualPosition]];
+			CardRenderer.sprite = Cards[Cartas[actualPosition]];
 		}
 	}
 }
