@@ -27,7 +27,7 @@ public class CardSpawner : MonoBehaviour {
 			CardsCounter ++;
 			do{
 				Cartas[CardsCounter] = Random.Range(0,54);  
-			}while(( VerificarCartas(Cartas[CardsCounter]) ));
+			}while( VerificarCartas(Cartas[CardsCounter]) );
 			
 			CardRenderer.sprite = Cards[Cartas[CardsCounter]];
 			actualPosition = CardsCounter;

@@ -105,12 +105,12 @@ public class ManagerCartas : MonoBehaviour
 
                 // A card already placed forces a redraw, which is kept unless that card is
                 // already placed twice.
-                if ((MaxCartas[Carta]) >= 1)
+                if (MaxCartas[Carta] >= 1)
                 {
                     Carta = UnityEngine.Random.Range(0, 54); //RAndom Dentro de las cartas del Mazo
                     MaxPares++;
 
-                    if ((MaxCartas[Carta]) == 2) //Si ya hay dos cartas de esas
+                    if (MaxCartas[Carta] == 2) //Si ya hay dos cartas de esas
                     {
                         // Falls back to the lowest index under MaximoCartasIguales; counts 2, 2, 0
                         // pick index 2.
