@@ -38,7 +38,7 @@ public class ManagerCartas : MonoBehaviour
 
         int Valor = 0;
 
-        bool CartasIgual = true;
+        bool MazoCompleto = true;
 
 
         //Comprobamos que las cartas esten preseted
@@ -47,13 +47,13 @@ public class ManagerCartas : MonoBehaviour
             if (Carta == null)
             {
                 Debug.Log("Falta la carta de la posicion " + Valor);
-                CartasIgual = false;
+                MazoCompleto = false;
             }
             Valor++;
         }
 
         //Si esta todo ok, empezamos a generar la tabla
-        if (CartasIgual)
+        if (MazoCompleto)
         {
             GenerarTabla();
 
