@@ -606,11 +606,11 @@ public class Button : MonoBehaviour {
 			ManagerCartas.MensajeBorrarTabla.SetActive(false);
 	}
 	public void BorrarMultiplesTabla() {
-		foreach( ManagerCartas ttablas in MultiplesTablas){
-			if (ttablas != null)
-				ttablas.BorrarTabla();
-			if (ttablas != null && ttablas.MensajeBorrarTabla != null)
-				ttablas.MensajeBorrarTabla.SetActive(false);
+		foreach( ManagerCartas tabla in MultiplesTablas){
+			if (tabla != null)
+				tabla.BorrarTabla();
+			if (tabla != null && tabla.MensajeBorrarTabla != null)
+				tabla.MensajeBorrarTabla.SetActive(false);
 		}
 	}
 	/// <summary>
