@@ -230,8 +230,9 @@ public class Trabajos : Partida {
 		Assert.Equal("SonidoOn", Find<SpriteRenderer>("Sonido").sprite.name);
 	}
 
-	// 14: requested at start, kept across levels, and no second one from another trip through Loading; the fifth ShowBanner shows the interstitial; a
-	// paid version shows nothing (set here by the test alone).
+	// 14: requested at start, kept across levels, and no second one from another trip through Loading;
+	// the fifth ShowBanner shows the interstitial; a paid version shows nothing (set here by the test
+	// alone).
 	[Fact]
 	public void Anuncios() {
 		Lanzar();
